@@ -127,7 +127,7 @@ namespace UnityEngine
             return gameObject.GetComponent(type);
         }
 
-        internal virtual Component CopyTo(GameObject owner)
+        internal Component CopyTo(GameObject owner)
         {
             Component c = (Component)MemberwiseClone();
             c.gameObject = owner;
@@ -136,11 +136,7 @@ namespace UnityEngine
         }
     }
 
-    public class Behaviour : Component
-    {
-    }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         // Runs to the first yield now, then resumes once a frame after Update.
         public void StartCoroutine(IEnumerator routine)
