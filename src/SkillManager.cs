@@ -11,7 +11,12 @@ public class SkillManager : MonoBehaviour
     public float[] strength = { 1f, 2f, 2f, 5f, 3f };
     public float[] cooldown = { 0f, 3f, 5f, 20f, 4f };
     public float dashLength = 2;
-    private float[] wait = new float[5];
+    private float[] wait;
+
+    void Awake()
+    {
+        Init_Attack();
+    }
 
     void Update()
     {
@@ -69,6 +74,6 @@ public class SkillManager : MonoBehaviour
 
     public void Init_Attack()
     {
-        wait = new float[5];
+        wait = new float[cooldown.Length];
     }
 }
