@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// An enemy's bullet: flies along x the way dir says (-1 or 1) and is gone after lifeTime seconds.
+/// An enemy's bullet: flies left for dir 1 and right for dir -1, the way its enemy faces (EnemyMove's art faces
+/// left unflipped), and is gone after lifeTime seconds.
 /// </summary>
 public class Fly : MonoBehaviour
 {
@@ -11,7 +12,7 @@ public class Fly : MonoBehaviour
 
     void Start()
     {
-        GetComponent<Rigidbody2D>().velocity = new Vector2(dir * speed, 0);
+        GetComponent<Rigidbody2D>().velocity = new Vector2(-dir * speed, 0);
         Destroy(gameObject, lifeTime);
     }
 }

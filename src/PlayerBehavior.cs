@@ -18,8 +18,8 @@ public class PlayerBehavior : MonoBehaviour
 
     void FixedUpdate()
     {
-        // Walks left and right the way the stick points, and faces the way it walks.
-        rb.velocity = new Vector2(joystick.Horizontal * speed, rb.velocity.y);
+        // Walks the way the stick points, and faces left or right as it walks.
+        rb.velocity = new Vector2(joystick.Horizontal, joystick.Vertical) * speed;
         if (joystick.Horizontal != 0)
         {
             sr.flipX = joystick.Horizontal < 0;

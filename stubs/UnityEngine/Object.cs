@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -84,6 +85,11 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             return components.Find(type.IsInstanceOfType);
+        }
+
+        public T[] GetComponents<T>() where T : Component
+        {
+            return components.OfType<T>().ToArray();
         }
 
         public static GameObject Find(string name)
