@@ -44,7 +44,9 @@ public static class Scenes
             {
                 LevelManager level = Add<LevelManager>("LevelManager" + i);
                 level.Num = i;
+                // Hidden, and its lock shown, until the LevelManager shows it.
                 level.button = new GameObject("Level" + i);
+                level.button.SetActive(false);
                 level.lockImage = new GameObject("Level" + i + "Lock");
             }
         }
@@ -56,6 +58,9 @@ public static class Scenes
             cameraTest.Player = heroes;
             cameraTest.NormalUi = new GameObject("NormalUi");
             cameraTest.ZSQUi = new GameObject("ZSQUi");
+            // Both hidden until CameraTest shows the one the hero uses.
+            cameraTest.NormalUi.SetActive(false);
+            cameraTest.ZSQUi.SetActive(false);
             UIManager ui = HeroPanel();
             ui.PauseMenu = new GameObject("PauseMenu");
             ui.SaveTips = Add<Text>("SaveTips");
