@@ -21,7 +21,7 @@ public class JobTests : Play
     {
         Open("GameHall");
         Program.Start("PlayerChoose");
-        Do("tap PlayerChoose ZYF", "tap PlayerChoose Delete");
+        Do("tap PlayerChoose Delete");
         foreach (string key in new[] { "Money", "Power", "MapNum", "HP_max", "ACK", "Fang", "Level" })
         {
             Assert.False(PlayerPrefs.HasKey("ZYF" + key), key);
@@ -96,7 +96,6 @@ public class JobTests : Play
     [InlineData("ZDL", 1)]
     public void AFightShowsTheHeroWithItsSavedStatsAndItsIcons(string hero, int icons)
     {
-        Program.Start("PlayerChoose");
         PlayerPrefs.SetFloat(hero + "ACK", 77);
         Open("Game", hero);
         Assert.Equal(hero, Hero.name);

@@ -21,7 +21,6 @@ public class RuleTests : Play
     [Fact]
     public void AnUnknownHeroCodeWakesNoHero()
     {
-        Program.Start("PlayerChoose");
         PlayerPrefs.SetString("Player", "ABC");
         Program.Start("GameHall");
         Do("frames 5");
