@@ -57,11 +57,6 @@ namespace UnityEngine
             Set(name, value);
         }
 
-        public float GetFloat(string name)
-        {
-            return parameters != null && parameters.TryGetValue(name, out object v) ? (float)v : 0;
-        }
-
         public bool GetBool(string name)
         {
             return parameters != null && parameters.TryGetValue(name, out object v) && (bool)v;
