@@ -41,7 +41,8 @@ public static class Program
         switch (word.FirstOrDefault())
         {
             case "tap":
-                Tap(word[1], word[2]);
+            case "event":
+                Tap(word[1], word[2], word[0] == "event");
                 break;
             case "key":
                 Input.anyKeyDown = true;
@@ -65,7 +66,7 @@ public static class Program
                 Show();
                 return;
             default:
-                Console.WriteLine("lines: tap OBJECT METHOD | key | touch X Y | drag X Y | release | frames N | show");
+                Console.WriteLine("lines: tap OBJECT METHOD | event OBJECT METHOD | key | touch X Y | drag X Y | release | frames N | show");
                 return;
         }
         for (int i = 0; i < frames && !Engine.QuitRequested; i++)
@@ -74,14 +75,15 @@ public static class Program
         }
     }
 
-    // What a button's OnClick or an animation event does: calls the method on the object's components.
-    static void Tap(string name, string method)
+    // What a button's OnClick does, which calls public methods only, or an animation event, which calls any:
+    // calls the method on the object's components.
+    static void Tap(string name, string method, bool anyAccess)
     {
         GameObject target = GameObject.Find(name);
         MethodInfo found = null;
         foreach (MonoBehaviour c in target ? target.GetComponents<MonoBehaviour>() : new MonoBehaviour[0])
         {
-            MethodInfo m = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
+            MethodInfo m = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | (anyAccess ? BindingFlags.NonPublic : 0), Type.EmptyTypes);
             try
             {
                 m?.Invoke(c, null);

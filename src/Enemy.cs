@@ -62,8 +62,15 @@ public class Enemy : MonoBehaviour
     {
         // Runs on every destroy, including Init_Enemy and scene unload, so the counter drops even
         // without a kill.
-        PlayerGrow PlayerGrow = (PlayerGrow)GameObject.FindWithTag("Player").GetComponent(typeof(PlayerGrow));
-        create enemy = (create)GameObject.Find("EmManager").GetComponent(typeof(create));
+        // During the unload the hero or EmManager may already be gone, and then nothing is counted.
+        GameObject player = GameObject.FindWithTag("Player");
+        GameObject manager = GameObject.Find("EmManager");
+        if (player == null || manager == null)
+        {
+            return;
+        }
+        PlayerGrow PlayerGrow = (PlayerGrow)player.GetComponent(typeof(PlayerGrow));
+        create enemy = (create)manager.GetComponent(typeof(create));
         enemy.m_EnemyCount--;
         // Clamped so extra destroys never leave the count negative.
         if (enemy.m_EnemyCount <= 0)

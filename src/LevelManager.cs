@@ -10,18 +10,19 @@ public class LevelManager : MonoBehaviour
     private void Awake()
     {
         Debug.Log(PlayerPrefs.GetInt("OpenLevel"));
-        int mNum=PlayerPrefs.GetInt("OpenLevel");
+        // Level 1 is open before any level is cleared.
+        int mNum=PlayerPrefs.GetInt("OpenLevel",1);
         int num=Num;
-        button.SetActive(true);
-        lockImage.SetActive(false);
+        button.SetActive(num<=mNum);
+        lockImage.SetActive(num>mNum);
     }
     
     public void NextLevel()
     {
         // OpenLevel is stored as the new map number plus one. For example, map 2 becomes 3, so
-        // OpenLevel is 4.
+        // OpenLevel is 4. A replayed level keeps a higher OpenLevel.
         GameObject.FindWithTag("EnemyManager").GetComponent<create>().nowMapNumber+=1;
-        PlayerPrefs.SetInt("OpenLevel",GameObject.FindWithTag("EnemyManager").GetComponent<create>().nowMapNumber+1);
+        PlayerPrefs.SetInt("OpenLevel",Mathf.Max(PlayerPrefs.GetInt("OpenLevel"),GameObject.FindWithTag("EnemyManager").GetComponent<create>().nowMapNumber+1));
         // Resets position and hunt count before the spawner is re-enabled, so the next wave starts
         // clean.
         GameObject.FindWithTag("Player").transform.position=GameObject.FindWithTag("Player").GetComponent<PlayerBehavior>().startposition;

@@ -20,10 +20,6 @@ public class MoneyManager : MonoBehaviour
      */
     void Start()
     {
-        
-        //临时修改，仅用作个人测试
-        PlayerPrefs.SetInt("Money", 999999999);
-        PlayerPrefs.SetInt("Power", 999999999);
         //现在使用本地文件+临时变量保存金币钻石数据
         //如果存在金币钻石记录文件则使用他更新money与power变量
         if (PlayerPrefs.HasKey("Money"))

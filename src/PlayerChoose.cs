@@ -8,35 +8,35 @@ public class PlayerChoose : MonoBehaviour
     /// Each method stores its hero code under "Player"; HallPlayerChoose and the per-hero keys use
     /// that same code.
     /// </summary>
-    private void ZYF()
+    public void ZYF()
     {
         PlayerPrefs.SetString("Player", "ZYF");
     }
-    private void ZXX()
+    public void ZXX()
     {
         PlayerPrefs.SetString("Player", "ZXX");
     }
-    private void ZYD()
+    public void ZYD()
     {
         PlayerPrefs.SetString("Player", "ZYD");
     }
-    private void ZXB()
+    public void ZXB()
     {
         PlayerPrefs.SetString("Player", "ZXB");
     }
-    private void ZDL()
+    public void ZDL()
     {
         PlayerPrefs.SetString("Player", "ZDL");
     }
-    private void ZGL()
+    public void ZGL()
     {
         PlayerPrefs.SetString("Player", "ZGL");
     }
-    private void ZDC()
+    public void ZDC()
     {
         PlayerPrefs.SetString("Player", "ZDC");
     }
-    private void ZSQ()
+    public void ZSQ()
     {
         PlayerPrefs.SetString("Player", "ZSQ");
     }

@@ -79,9 +79,15 @@ public class JobTests : Play
     public void ALevelWritesItsMapNumberAndOpensTheGame()
     {
         Open("LevelChoose");
+        // Only the first level is open until one is cleared.
+        Assert.NotNull(GameObject.Find("Level1"));
+        Assert.NotNull(GameObject.Find("Level2Lock"));
+        PlayerPrefs.SetInt("OpenLevel", 3);
+        Program.Start("LevelChoose");
         for (int i = 1; i <= 5; i++)
         {
-            Assert.NotNull(GameObject.Find("Level" + i));
+            Assert.Equal(i <= 3, GameObject.Find("Level" + i) != null);
+            Assert.Equal(i > 3, GameObject.Find("Level" + i + "Lock") != null);
         }
         Do("tap MapChoose Level3");
         Assert.Equal(2, PlayerPrefs.GetInt("ZYFMapNum"));
@@ -130,7 +136,7 @@ public class JobTests : Play
         Assert.True(enemy.GetComponent<Animator>().GetBool("isMove"));
         Assert.True(enemy.GetComponent<SpriteRenderer>().flipX);
         Assert.True(enemy.GetComponent<Rigidbody2D>().velocity.x > 0);
-        Do("tap Enemy(Clone) CreateBullets", "frames 5");
+        Do("event Enemy(Clone) CreateBullets", "frames 5");
         Assert.True(GameObject.Find("Bullet(Clone)").transform.position.x > enemy.transform.position.x);
     }
 
@@ -162,9 +168,12 @@ public class JobTests : Play
         Assert.Equal(0, Get<create>("EmManager").m_EnemyCount);
     }
 
-    [Fact]
-    public void NextLevelRaisesTheMapAndStartsTheHeroAfresh()
+    [Theory]
+    [InlineData(0, 2)]
+    [InlineData(4, 4)]
+    public void NextLevelRaisesTheMapAndStartsTheHeroAfresh(int openBefore, int openAfter)
     {
+        PlayerPrefs.SetInt("OpenLevel", openBefore);
         PlayerPrefs.SetString("GameMode", "LevelMode");
         Open("Game");
         Do("touch 100 100", "drag 150 100", "frames 30", "release");
@@ -173,7 +182,7 @@ public class JobTests : Play
         Assert.Equal(new Vector3(0, 0, 0), Hero.transform.position);
         Assert.Equal(0, Hero.HuntCount);
         Assert.Equal(1, Get<create>("EmManager").nowMapNumber);
-        Assert.Equal(2, PlayerPrefs.GetInt("OpenLevel"));
+        Assert.Equal(openAfter, PlayerPrefs.GetInt("OpenLevel"));
         Do("frames 100");
         Assert.Equal(1, Count("Enemy(Clone)"));
     }
@@ -218,27 +227,31 @@ public class JobTests : Play
     [Fact]
     public void SaveWritesTheHerosOwnKeys()
     {
+        PlayerPrefs.SetInt("ZYFMoney", 100);
+        PlayerPrefs.SetInt("ZYFPower", 50);
         Open("Game");
         Do("tap UIManager LevelUp", "tap LevelManager NextLevel", "tap UIManager Save");
         Assert.Equal("保存成功！", Text("SaveTips"));
         Assert.Equal(2, PlayerPrefs.GetInt("ZYFLevel"));
         Assert.Equal(210f, PlayerPrefs.GetFloat("ZYFHP_max"));
         Assert.Equal(1, PlayerPrefs.GetInt("ZYFMapNum"));
-        Assert.Equal(999999949, PlayerPrefs.GetInt("ZYFMoney"));
+        Assert.Equal(50, PlayerPrefs.GetInt("ZYFMoney"));
     }
 
     [Fact]
     public void TheHeroPanelShowsStatsAndCostsAndLevelUpSpends()
     {
+        PlayerPrefs.SetInt("ZDCMoney", 100);
+        PlayerPrefs.SetInt("ZDCPower", 50);
         Open("GameHall", "ZDC");
         Do("frames 1");
         Assert.Equal("生命值：130", Text("HPdata"));
         Assert.Equal("攻击成长：1", Text("ACKbase"));
-        Assert.Equal("999999999/20", Text("PowerNeed"));
+        Assert.Equal("50/20", Text("PowerNeed"));
         Do("tap UIManager LevelUp", "frames 1");
         Assert.Equal("2", Text("Level"));
         Assert.Equal("生命值：220", Text("HPdata"));
-        Assert.Equal("999999949/75", Text("MoneyNeed"));
+        Assert.Equal("50/75", Text("MoneyNeed"));
         Do("tap UIManager OpenPlayerData");
         Assert.Same(Get<UIManager>("UIManager").PlayerSprite[6], Get<Image>("PlayerImage").sprite);
         Do("tap UIManager CloasePlayerData");
@@ -248,11 +261,13 @@ public class JobTests : Play
     [Fact]
     public void MoneyShowsWhatItHoldsAndSaveMoneyWritesIt()
     {
+        PlayerPrefs.SetInt("ZYFMoney", 70);
         Open("GameHall");
-        Get<MoneyManager>("MainCamera").money = 70;
-        Do("frames 1", "tap MainCamera SaveMoney");
+        Do("frames 1");
         Assert.Equal("70", Text("Money"));
-        Assert.Equal(70, PlayerPrefs.GetInt("Money"));
+        Get<MoneyManager>("MainCamera").money = 60;
+        Do("tap MainCamera SaveMoney");
+        Assert.Equal(60, PlayerPrefs.GetInt("Money"));
     }
 
     [Fact]

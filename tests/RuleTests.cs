@@ -31,6 +31,8 @@ public class RuleTests : Play
     [Fact]
     public void AHerosFirstLoadSeedsItsKeysAndALaterOneKeepsThem()
     {
+        PlayerPrefs.SetInt("ZYFMoney", 50);
+        PlayerPrefs.SetInt("ZYFPower", 20);
         Open("Game");
         Do("tap UIManager LevelUp", "tap UIManager Save");
         Program.Start("GameHall");
