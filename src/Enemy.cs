@@ -69,18 +69,18 @@ public class Enemy : MonoBehaviour
         {
             return;
         }
-        PlayerGrow PlayerGrow = (PlayerGrow)player.GetComponent(typeof(PlayerGrow));
-        create enemy = (create)manager.GetComponent(typeof(create));
-        enemy.m_EnemyCount--;
+        PlayerGrow playerGrow = player.GetComponent<PlayerGrow>();
+        create spawner = manager.GetComponent<create>();
+        spawner.m_EnemyCount--;
         // Clamped so extra destroys never leave the count negative.
-        if (enemy.m_EnemyCount <= 0)
+        if (spawner.m_EnemyCount <= 0)
         {
-            enemy.m_EnemyCount = 0;
+            spawner.m_EnemyCount = 0;
         }
         // Rewards only when HP ran out: always a coin, plus a 20% chance of a power-up.
         if (enemyHP <= 0f)
         {
-            PlayerGrow.HuntCount += 1;
+            playerGrow.HuntCount += 1;
             GameObject moneyA = Instantiate(money, transform.position, Quaternion.identity);
             Rigidbody2D moneyRB = moneyA.GetComponent<Rigidbody2D>();
             moneyRB.velocity = new Vector2(Random.Range(-2f, 2f), 1.5f);
@@ -94,11 +94,11 @@ public class Enemy : MonoBehaviour
         }
     }
 
-    public void Init(create spawn, int a)
+    public void Init(create spawn, int count)
     {
         m_spawn = spawn;
 
-        // Adds a to the spawner's live count, and each destroy later removes one.
-        m_spawn.m_EnemyCount += a;
+        // Adds count to the spawner's live count, and each destroy later removes one.
+        m_spawn.m_EnemyCount += count;
     }
 }
