@@ -38,8 +38,7 @@ public class DynamicJoystick : Joystick
         {
             // Drags the base toward the finger by the overshoot, e.g. magnitude 1.5 with threshold
             // 1 moves it half a radius.
-            Vector2 difference = normalised * (magnitude - moveThreshold) * radius;
-            background.anchoredPosition += difference;
+            background.anchoredPosition += normalised * (magnitude - moveThreshold) * radius;
         }
         base.HandleInput(magnitude, normalised, radius, cam);
     }

@@ -11,10 +11,9 @@ public class LevelManager : MonoBehaviour
     {
         Debug.Log(PlayerPrefs.GetInt("OpenLevel"));
         // Level 1 is open before any level is cleared.
-        int mNum=PlayerPrefs.GetInt("OpenLevel",1);
-        int num=Num;
-        button.SetActive(num<=mNum);
-        lockImage.SetActive(num>mNum);
+        int openLevel=PlayerPrefs.GetInt("OpenLevel",1);
+        button.SetActive(Num<=openLevel);
+        lockImage.SetActive(Num>openLevel);
     }
     
     public void NextLevel()

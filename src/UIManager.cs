@@ -162,8 +162,7 @@ public class UIManager : MonoBehaviour
         {
             GameObject.FindGameObjectWithTag("Boss").GetComponent<BossBehavior>().Init_Boss();
         }
-        GameObject[] enemys = GameObject.FindGameObjectsWithTag("enemy");
-        foreach (GameObject e in enemys)
+        foreach (GameObject e in GameObject.FindGameObjectsWithTag("enemy"))
         {
             Destroy(e);
         }
