@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The scenes that the scripts load, built in code as the engine would load them from the project:
-/// the first commit's components with the names and tags that the scripts look up. Objects are made in
+/// the game's components with the names and tags that the scripts look up. Objects are made in
 /// the order that the scripts' Awake methods need them. Art is blank.
 /// </summary>
 public static class Scenes
